@@ -1,0 +1,11 @@
+using System;
+
+namespace Agilent.B1500.CommandInterface.Operation {
+    /// <summary>
+    /// Values match CommandOutputType, so String and Vector map between the two by number.
+    /// </summary>
+    public enum CommandInputType {
+        String = 1,
+        Vector = 3
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using Agilent.B1500.CommandInterface.ServiceInterface;
+using Agilent.B1500.GuiModels;
+
+namespace Agilent.B1500.CommandInterface.Operation
+{
+	/// <summary>
+	/// Proxy class to OutputResult
+	/// </summary>
+	public class OutputResultProxy
+	{
+		private VariableInfo info;
+		private ICommandInterface command;
+
+		#region Constructor
+
+		/// <summary>
+		/// Both arguments are required because every delegate of the proxy reads one of them.
+		/// </summary>
+		private OutputResultProxy( VariableInfo argInfo, ICommandInterface argCommand )
+		{
+			if ( argInfo == null || argCommand == null ) throw new ArgumentNullException();
+			this.info = argInfo;
+			this.command = argCommand;
+		}
+
+		#endregion
+
+		#region Methods to implementation of StringProxy
+
+		private string GetValue()
+		{
+			return this.info.ExitCodeOutput;
+		}
+
+		private void SetValue( string value )
+		{
+			this.info.ExitCodeOutput = value;
+		}
+
+		/// <summary>
+		/// The result code is stored in a numeric variable, so numeric variables are offered as
+		/// choices.
+		/// </summary>
+		private string[] EnumValue()
+		{
+			return this.command.GetNumericVariables();
+		}
+
+		#endregion
+
+		/// <summary>
+		/// Create StringProxy object of OutputResult.
+		/// </summary>
+		internal static StringProxy Create( VariableInfo argInfo, ICommandInterface argCommand )
+		{
+			OutputResultProxy proxy = new OutputResultProxy( argInfo, argCommand );
+
+			// register delegates.
+			return new StringProxy(
+				new StringProxy.SetValueMethod( proxy.SetValue ),
+				new StringProxy.GetValueMethod( proxy.GetValue ),
+				null,
+				null,
+				new StringProxy.EnumeratingMethod( proxy.EnumValue )
+				);
+		}
+	}
+}

@@ -67,12 +67,12 @@ namespace Agilent.B1500.CommandInterface.Operation
             editorUI.TypeChanged += this.UI_TypeChanged;
             editorUI.CommandChanged += this.UI_CommandChanged;
             editorUI.EditMenuChangeRequest += editorUI_EditMenuChangeRequest;
-            // Handlers are attached before SetProxy, so any event raised while the UI loads is
-            // already handled.
-            editorUI.SetProxy(proxy, GetInputType(workingCmdInfo), GetOutputType(workingVarInfo));
             // A no-op subscriber keeps OnStatementChanged from throwing on a null delegate when
             // the host never subscribes.
             statementChanged = Fallback;
+            // Handlers are attached before SetProxy, so any event raised while the UI loads is
+            // already handled.
+            editorUI.SetProxy(proxy, GetInputType(workingCmdInfo), GetOutputType(workingVarInfo));
         }
 
         void editorUI_EditMenuChangeRequest(int[] list, IEditMenu menu)

@@ -164,7 +164,7 @@ namespace Agilent.B1500.CommandInterface.Operation
         private void Editors_ControlAdded(object sender, ControlEventArgs e)
 		{
 			// Caps the list at twenty entries; Add is re-enabled whenever an entry is removed.
-			if(editors.Count == 20)
+			if(editors.Count == Constant.MAXCOUNT_INPUTSTRING)
 			{
 				this.Add_Enabled = false;
 			}

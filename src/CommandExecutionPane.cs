@@ -108,8 +108,8 @@ namespace Agilent.B1500.CommandInterface.Operation
             }
             // Reading CommandName and Argument creates those proxies on first access, so this call
             // can be the point where they are built.
-            commandField.Coordinator.Proxy = (IStringProxy)proxy.CommandName;
-            argumentField.Coordinator.Proxy = (IStringProxy)proxy.Argument;
+            commandField.Coordinator.Proxy = proxy.CommandName;
+            argumentField.Coordinator.Proxy = proxy.Argument;
         }
 
         internal CommandInputType InputType

@@ -50,9 +50,9 @@ namespace Agilent.B1500.CommandInterface.Operation
             writeStringRadioButton.Click += new EventHandler(this.WriteStringRadioButton_Click);
             writeListRadioButton.Click += new EventHandler(this.WriteListRadioButton_Click);
             readStringRadioButton.Click += new EventHandler(this.ReadStringRadioButton_Click);
-            readValueRadioButton.Click += new EventHandler(this.ReadValueStringRadioButton_Click);
-            readListRadioButton.Click += new EventHandler(this.ReadListStringRadioButton_Click);
-            readNoneRadioButton.Click += new EventHandler(this.ReadNoneStringRadioButton_Click);
+            readValueRadioButton.Click += new EventHandler(this.ReadValueRadioButton_Click);
+            readListRadioButton.Click += new EventHandler(this.ReadListRadioButton_Click);
+            readNoneRadioButton.Click += new EventHandler(this.ReadNoneRadioButton_Click);
 
             // Both coordinators are kept in this array so that the itemizer, the messenger and the
             // value-change handler reach both fields the same way.
@@ -203,33 +203,33 @@ namespace Agilent.B1500.CommandInterface.Operation
         }
         
         /// <summary>
-        /// Event handler for method ReadValueStringRadioButton_Click.
+        /// Event handler for method ReadValueRadioButton_Click.
         /// </summary>
         /// <param name="sender"> see RadioButton class method Click().</param>
         /// <param name="e">see RadioButton class method Click().</param>
-        private void ReadValueStringRadioButton_Click(object sender, EventArgs e)
+        private void ReadValueRadioButton_Click(object sender, EventArgs e)
         {
             this.outputType = CommandOutputType.Value;
             OnSelectionChanged();
         }
 
         /// <summary>
-        /// Event handler for method ReadListStringRadioButton_Click.
+        /// Event handler for method ReadListRadioButton_Click.
         /// </summary>
         /// <param name="sender"> see RadioButton class method Click().</param>
         /// <param name="e">see RadioButton class method Click().</param>
-        private void ReadListStringRadioButton_Click(object sender, EventArgs e)
+        private void ReadListRadioButton_Click(object sender, EventArgs e)
         {
             this.outputType = CommandOutputType.Vector;
             OnSelectionChanged();
         }
 
         /// <summary>
-        /// Event handler for method ReadNoneStringRadioButton_Click.
+        /// Event handler for method ReadNoneRadioButton_Click.
         /// </summary>
         /// <param name="sender"> see RadioButton class method Click().</param>
         /// <param name="e">see RadioButton class method Click().</param>
-        private void ReadNoneStringRadioButton_Click(object sender, EventArgs e)
+        private void ReadNoneRadioButton_Click(object sender, EventArgs e)
         {
             this.outputType = CommandOutputType.None;
             OnSelectionChanged();

@@ -7,8 +7,7 @@ namespace Agilent.B1500.CommandInterface.Operation
     {
         private CommandIOSetupEditor CreateEditor(ICommandInterface command)
         {
-            var result = new CommandIOSetupEditor(command);
-            return result;
+            return new CommandIOSetupEditor(command);
         }
 
         /// <summary>

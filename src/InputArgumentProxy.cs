@@ -54,8 +54,7 @@ namespace Agilent.B1500.CommandInterface.Operation {
 			// The StringProxy holds delegates bound to this instance, which keeps it and its
 			// CommandInfo alive; reads and writes go straight to CommandArgument. The other three
 			// arguments are passed as null.
-			StringProxy Proxy = new StringProxy(new StringProxy.SetValueMethod(p.SetValue), new StringProxy.GetValueMethod(p.GetValue), null, null, null);
-			return Proxy;
+			return new StringProxy(new StringProxy.SetValueMethod(p.SetValue), new StringProxy.GetValueMethod(p.GetValue), null, null, null);
 		}
 	}
 }

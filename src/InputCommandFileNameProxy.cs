@@ -25,11 +25,10 @@ namespace Agilent.B1500.CommandInterface.Operation {
 			InputCommandFileNameProxy Proxy = new InputCommandFileNameProxy(argInfo);
 
 			// インスタンスに含まれるメソッドをStringProxyコンストラクタに渡しStringProxyインスタンス作成
-			StringProxy p = new StringProxy(new StringProxy.SetValueMethod(Proxy.SetValue), new StringProxy.GetValueMethod(Proxy.GetValue), null, null, null);
 			// The returned StringProxy reads and writes CommandFileName on the same CommandInfo,
 			// so edits through it change the shared command data directly, with nothing held
 			// separately.
-			return p;
+			return new StringProxy(new StringProxy.SetValueMethod(Proxy.SetValue), new StringProxy.GetValueMethod(Proxy.GetValue), null, null, null);
 		}
 
 		/// <summary>

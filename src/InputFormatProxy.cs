@@ -59,10 +59,9 @@ namespace Agilent.B1500.CommandInterface.Operation
 			InputFormatProxy Proxy = new InputFormatProxy(argInfo);
 
 			// インスタンスに含まれるメソッドをStringProxyコンストラクタに渡しStringProxyインスタンス作成
-			StringProxy p = new StringProxy(new StringProxy.SetValueMethod(Proxy.SetValue), new StringProxy.GetValueMethod(Proxy.GetValue), null, null, null);
 			// Reads and writes to InputFormat go straight to the shared CommandInfo, which every
 			// other proxy built on the same info also sees.
-			return p;
+			return new StringProxy(new StringProxy.SetValueMethod(Proxy.SetValue), new StringProxy.GetValueMethod(Proxy.GetValue), null, null, null);
 		}
 	}
 }

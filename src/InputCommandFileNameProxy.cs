@@ -22,13 +22,13 @@ namespace Agilent.B1500.CommandInterface.Operation {
 		internal static StringProxy Create(CommandInfo argInfo) {
 
 			// プロキシインスタンス作成
-			InputCommandFileNameProxy Proxy = new InputCommandFileNameProxy(argInfo);
+			InputCommandFileNameProxy proxy = new InputCommandFileNameProxy(argInfo);
 
 			// インスタンスに含まれるメソッドをStringProxyコンストラクタに渡しStringProxyインスタンス作成
 			// The returned StringProxy reads and writes CommandFileName on the same CommandInfo,
 			// so edits through it change the shared command data directly, with nothing held
 			// separately.
-			return new StringProxy(new StringProxy.SetValueMethod(Proxy.SetValue), new StringProxy.GetValueMethod(Proxy.GetValue), null, null, null);
+			return new StringProxy(new StringProxy.SetValueMethod(proxy.SetValue), new StringProxy.GetValueMethod(proxy.GetValue), null, null, null);
 		}
 
 		/// <summary>

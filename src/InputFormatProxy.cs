@@ -56,12 +56,12 @@ namespace Agilent.B1500.CommandInterface.Operation
 		internal static StringProxy Create(CommandInfo argInfo)
 		{
 			// プロキシインスタンス作成
-			InputFormatProxy Proxy = new InputFormatProxy(argInfo);
+			InputFormatProxy proxy = new InputFormatProxy(argInfo);
 
 			// インスタンスに含まれるメソッドをStringProxyコンストラクタに渡しStringProxyインスタンス作成
 			// Reads and writes to InputFormat go straight to the shared CommandInfo, which every
 			// other proxy built on the same info also sees.
-			return new StringProxy(new StringProxy.SetValueMethod(Proxy.SetValue), new StringProxy.GetValueMethod(Proxy.GetValue), null, null, null);
+			return new StringProxy(new StringProxy.SetValueMethod(proxy.SetValue), new StringProxy.GetValueMethod(proxy.GetValue), null, null, null);
 		}
 	}
 }

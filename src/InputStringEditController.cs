@@ -47,10 +47,10 @@ namespace Agilent.B1500.CommandInterface.Operation {
 			for (int i = 0; i < this.info.InputParameters.Count; i++) {
 				// Each proxy set is tied to a list index, not a value, so after a remove or a move
 				// the editors must reload to show the entry now at their position.
-				InputStringProxySet InputSet = new InputStringProxySet(this.info, i);
+				InputStringProxySet inputSet = new InputStringProxySet(this.info, i);
 
 				// 作成したインスタンスをInputStringParamEditorPaneクラスのEditorsプロパティに格納
-				int index = this.pane.Editors.Add(InputSet);
+				int index = this.pane.Editors.Add(inputSet);
 
 				// 生成したインスタンスにイベントハンドラ登録
 				this.pane.Editors[index].ValueChanged += new System.EventHandler(this.Editor_ValueChanged);
